@@ -261,7 +261,7 @@ namespace SpeedStatPC
 			CultureInfo ci = CultureInfo.CurrentCulture;
 
 			// grab current app directory
-			string strCD = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().GetName().CodeBase);
+			string strCD = System.IO.Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
 
 			if (strCD.StartsWith(@"file:\"))
 				strCD = strCD.Substring(6);

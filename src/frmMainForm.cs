@@ -9,7 +9,6 @@ using System.Resources;
 using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
-using SpeedStatPC2018;
 namespace SpeedStatPC
 {
 	/// <summary>
@@ -772,7 +771,7 @@ namespace SpeedStatPC
 		/// <summary>
 		/// get reference to the collect control from the menu
 		/// </summary>
-		private void mnuCollect_Click(object sender, System.EventArgs e)
+		public void mnuCollect_Click(object sender, System.EventArgs e)
 		{
 			// New collection is refused while the current view is recording. Otherwise a fresh
 			// file would replace the one being filled.
@@ -834,7 +833,7 @@ namespace SpeedStatPC
 		/// <summary>
 		/// Open last file
 		/// </summary>
-		private void tsbOpen_Click(object sender, EventArgs e)
+		public void tsbOpen_Click(object sender, EventArgs e)
 		{
 			// Lists the stored survey files; with none, the saved-files view is not opened at all.
 			if ( SpeedStatFile.SpeedStatFiles(Program.SSDATADIR).Count == 0 )
