@@ -57,6 +57,8 @@ namespace SpeedStatPC.Tests
         public DialogResult Answer = DialogResult.OK;
         /// <summary>Handles the next dialog forms that are not message boxes, in order.</summary>
         public Queue<Action<Form>> Dialogs = new Queue<Action<Form>>();
+        /// <summary>The other dialogs, closed as they opened.</summary>
+        public List<string> Closed = new List<string>();
         Exception DialogFailure;
         System.Windows.Forms.Timer watcher;
 
@@ -96,7 +98,10 @@ namespace SpeedStatPC.Tests
                     catch (Exception e) { DialogFailure = DialogFailure ?? e; form.Close(); }
                 }
                 else
+                {
+                    Closed.Add(form.GetType().Name);
                     form.Close();
+                }
             }
         }
 
