@@ -172,8 +172,9 @@ namespace SpeedStatPC
                 if (!bHeaderOnly)
                 {
                     String s = ssf.ReadLine();
-                    // Only the first record line is skipped when it starts with "0,".
-                    if (!s.StartsWith("0,"))
+                    // Only the first record line is skipped when it starts with "0,". A file with
+                    // no readings has no record line at all.
+                    if (s != null && !s.StartsWith("0,"))
                     {
                         Records.Add(new Record(s));
                     }
@@ -262,9 +263,6 @@ namespace SpeedStatPC
 
                 if (!bHeaderOnly)
                 {
-                    // This runs before the records are loaded, so here it summarizes an empty
-                    // record list.
-                    SummarizeSpeeds();
                     ssf = new StreamReader(Program.SSDATADIR + fileName.Replace(".spb", ".txt"));
                     string hdr = ssf.ReadLine();
                     parms = hdr.Split(',');
@@ -285,6 +283,7 @@ namespace SpeedStatPC
                         Records.Add(new Record(ssf.ReadLine()));
                     }
                     ssf.Close();
+                    SummarizeSpeeds();
                 }
                 bRes = true;
             }

@@ -37,15 +37,14 @@ namespace SpeedStatPC
             if (SpeedStatFile.SpeedStatFiles(SSDATADIR).Count == 0) return;
             foreach (string ThisFile in SpeedStatFile.SpeedStatFiles(SSDATADIR))
             {
-                // Each file is read into the shared frmMain.cFile, so after the list is built it
-                // holds the last file read, not a selection.
-                frmMain.cFile = new SpeedStatFile();
+                // Each header is read into the list's own file object, so the open file stays open.
+                SpeedStatFile listFile = new SpeedStatFile();
                 // The second argument is true here and false in btnOpen_Click, so the list and the
                 // open action read the file in different modes.
-                if (frmMain.cFile.ReadFile(ThisFile,true))
+                if (listFile.ReadFile(ThisFile,true))
                 {
                     LV.Items.Add(new
-                    ListViewItem(new string[] { frmMain.cFile.strFileName, frmMain.cFile.iCars.ToString(), frmMain.cFile.strLocation }));
+                    ListViewItem(new string[] { listFile.strFileName, listFile.iCars.ToString(), listFile.strLocation }));
                 }
                 else
                 {

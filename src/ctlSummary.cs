@@ -163,13 +163,10 @@ namespace SpeedStatPC {
             rptLowSpeed = 200;
 
             if (chkDateTimeFilter.Checked == true) {
-                // The date comes from the date picker and the hour and minute from the time
-                // picker. The "t" short-time format drops the seconds, so a start of 08:15
-                // includes records from 08:15:00 on.
-                reportStartTime = DateTime.Parse(dtpStartDate.Value.ToString("d", Program.USA) + " " + dtpStartTime.Value.ToString("t", Program.USA));
-                // The end time also loses its seconds, so records after hh:mm:00 in the last
-                // selected minute fall outside the range.
-                reportEndTime = DateTime.Parse(dtpEndDate.Value.ToString("d", Program.USA) + " " + dtpEndTime.Value.ToString("t", Program.USA));
+                // The date comes from the date picker and the time, with its seconds, from the
+                // time picker.
+                reportStartTime = DateTime.Parse(dtpStartDate.Value.ToString("d", Program.USA) + " " + dtpStartTime.Value.ToString("T", Program.USA));
+                reportEndTime = DateTime.Parse(dtpEndDate.Value.ToString("d", Program.USA) + " " + dtpEndTime.Value.ToString("T", Program.USA));
             } else {
                 reportStartTime = frmMain.cFile.StartTime;
                 reportEndTime = frmMain.cFile.EndTime;
@@ -280,9 +277,9 @@ namespace SpeedStatPC {
             for (int iBin = rptLowSpeed; iBin <= rptHighSpeed; iBin++) {
                 p += Convert.ToDouble(reportBins[iBin]) / rptCars;
 
-                if (iBin < rptPaceFrom) rptPaceUnder += Convert.ToDouble(reportBins[iBin]) / frmMain.cFile.iCars;
-                if (iBin >= rptPaceFrom && iBin <= rptPaceTo) rptPaceIn += Convert.ToDouble(reportBins[iBin]) / frmMain.cFile.iCars;
-                if (iBin > rptPaceTo) rptPaceOver += Convert.ToDouble(reportBins[iBin]) / frmMain.cFile.iCars;
+                if (iBin < rptPaceFrom) rptPaceUnder += Convert.ToDouble(reportBins[iBin]) / rptCars;
+                if (iBin >= rptPaceFrom && iBin <= rptPaceTo) rptPaceIn += Convert.ToDouble(reportBins[iBin]) / rptCars;
+                if (iBin > rptPaceTo) rptPaceOver += Convert.ToDouble(reportBins[iBin]) / rptCars;
             }
         }
 
@@ -525,8 +522,8 @@ namespace SpeedStatPC {
                             IOfile.WriteLine(ThisLine);
                         }
                     }
-                    if (frmMain.iSelectedDirectionIdx == FILTER_APPROACHING && rptCar.Speed > 0) bClose = false;
-                    if (frmMain.iSelectedDirectionIdx == FILTER_DEPARTING && rptCar.Speed < 0) bClose = false;
+                    if (frmMain.iSelectedDirectionIdx == FILTER_APPROACHING && rptCar.Speed < 0) bClose = false;
+                    if (frmMain.iSelectedDirectionIdx == FILTER_DEPARTING && rptCar.Speed > 0) bClose = false;
                     ThisSpeed = Math.Abs(ThisSpeed);
                     if (ThisDate >= reportStartTime && ThisDate <= reportEndTime && ThisSpeed >= reportLowSpeed && ThisSpeed <= reportHighSpeed && bClose) {
                         // Counting happens only after the interval has been advanced, so the
@@ -731,16 +728,18 @@ namespace SpeedStatPC {
                 case 15: //Round to 15 minutes
                     if (timeMin < 15) timeMin = 14;
                     if (timeMin > 14 && timeMin < 29) timeMin = 29;
-                    if (timeMin > 30 && timeMin < 44) timeMin = 44;
+                    if (timeMin > 29 && timeMin < 44) timeMin = 44;
                     if (timeMin > 44) timeMin = 59;
                     result = result.AddHours(timeHr);
                     result = result.AddMinutes(timeMin);
+                    result = result.AddSeconds(59);
                     break;
                 case 30: //Round to 30 minutes
-                    if (timeMin < 30) timeMin = 30;
-                    if (timeMin > 30) timeMin = 59;
+                    if (timeMin < 30) timeMin = 29;
+                    if (timeMin > 29) timeMin = 59;
                     result = result.AddHours(timeHr);
                     result = result.AddMinutes(timeMin);
+                    result = result.AddSeconds(59);
                     break;
                 case 60: //Round to 60 minutes
                     result = result.AddHours(timeHr);
@@ -1335,8 +1334,8 @@ namespace SpeedStatPC {
                         rptLines.Add(ThisLine);
                     }
                 }
-                if (frmMain.iSelectedDirectionIdx == FILTER_APPROACHING && rptCar.Speed > 0) bClose = false;
-                if (frmMain.iSelectedDirectionIdx == FILTER_DEPARTING && rptCar.Speed < 0) bClose = false;
+                if (frmMain.iSelectedDirectionIdx == FILTER_APPROACHING && rptCar.Speed < 0) bClose = false;
+                if (frmMain.iSelectedDirectionIdx == FILTER_DEPARTING && rptCar.Speed > 0) bClose = false;
                 ThisSpeed = Math.Abs(ThisSpeed);
                 if (ThisDate >= reportStartTime && ThisDate <= reportEndTime && ThisSpeed >= reportLowSpeed && ThisSpeed <= reportHighSpeed && bClose) {
                     iBin = IntervalIndicies[ThisSpeed]; //integer for speed

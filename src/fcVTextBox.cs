@@ -225,14 +225,10 @@ namespace SpeedStatPC
                     return false;
 
                 case Vtype.Speed:
-                    if (IsNumeric(this.Text))
-                    {
-                        Test = (Convert.ToDouble(this.Text));
-                        // Speed accepts zero and positive values, including fractions, which
-                        // ValueAsSpeed then cannot parse.
-                        return (Convert.ToBoolean(Test >= 0));
-                    }
-                    return false;
+                    // Speed accepts whole numbers of zero and more, the text that ValueAsSpeed
+                    // parses.
+                    int iSpeed;
+                    return int.TryParse(this.Text, out iSpeed) && iSpeed >= 0;
 
                 case Vtype.None:
                 case Vtype.Note:

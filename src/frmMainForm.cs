@@ -707,7 +707,7 @@ namespace SpeedStatPC
 					}
 					catch ( Exception ex )
 					{
-						ErrorRecorder.LogError(exOp, "frmMain::OpenIO attempting to close in catchblock");
+						ErrorRecorder.LogError(ex, "frmMain::OpenIO attempting to close in catchblock");
 					}
 				}
 			}));

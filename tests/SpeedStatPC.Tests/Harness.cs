@@ -123,6 +123,20 @@ namespace SpeedStatPC.Tests
             Main.ActivateControl(view);
         }
 
+        /// <summary>
+        /// Saves a report of the Summary view (type 0 summary, 1 to 3 the 15, 30 and 60 minute
+        /// intervals; format 0 text, 1 CSV) and returns its lines.
+        /// </summary>
+        public string[] SaveReport(int type, int format)
+        {
+            ctlSummary summary = Main.Summary;
+            Find<ComboBox>(summary, "cboReportType").SelectedIndex = type;
+            Find<ComboBox>(summary, "cboReportFormat").SelectedIndex = format;
+            Click(summary, "btnSaveReport");
+            string name = Find<TextBox>(summary, "txtReportFileName").Text + (format == 0 ? ".txt" : ".csv");
+            return File.ReadAllLines(ReportDir + Main.cFile.CleanFileName + "/" + name);
+        }
+
         /// <summary>Finds a named control of a view.</summary>
         public static T Find<T>(Control view, string name) where T : Control
         {
