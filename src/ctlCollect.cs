@@ -158,9 +158,13 @@ namespace SpeedStatPC
                     frmMain.cFile.strLocation = txtLocation.Text;
                     frmMain.cFile.strOperator = txtOperator.Text;
                     frmMain.cFile.SpeedLimit = txtSpeedLimit.ValueAsSpeed;
+                    frmMain.cFile.strApproachingCaption = cboApproachingCaption.Text;
+                    frmMain.cFile.strDepartingCaption = cboDepartingCaption.Text;
 
                     // set the global program units by the selected index of the units drop down
                     frmMain.bKph = (cboUnits.SelectedIndex == 0);
+                    frmMain.SpeedLimit = frmMain.cFile.SpeedLimit;
+                    frmMain.Operator = frmMain.cFile.strOperator;
 
                     frmMain.cFile.MaxBin = frmMain.bKph ? 199 : 100; 
 

@@ -692,15 +692,16 @@ namespace SpeedStatPC
 					mSerialPort.StopBits = StopBits.One;
 					mSerialPort.ReadTimeout = 500;
 					mSerialPort.Open();
-					// The laser choice is stored and persisted only after Open succeeds, so a
-					// failed attempt leaves the previous setting in place.
+					// The port and laser choice are stored and persisted only after Open
+					// succeeds, so a failed attempt leaves the previous settings in place.
+					CommPort = commPort;
 					LaserDescriptionSetting = laserDescription;
 					SaveAppSettings();
 				}
 				catch ( Exception exOp )
 				{
 					ErrorRecorder.LogError(exOp, "frmMain::OpenIO attempting to open " + commPort);
-					MessageBox.Show(this, Strings.ERR_SERIALPORTNOTAVAILABLE, Strings.APP_TITLE);
+					MessageBox.Show(this, string.Format(Strings.ERR_SERIALPORTNOTAVAILABLE, commPort), Strings.APP_TITLE);
 					try
 					{
 						mSerialPort.Close();
