@@ -755,6 +755,7 @@ namespace SpeedStatPC
 			mnuMenuMain.Enabled = true;
 			mnuMenuExit.Enabled = true;
 			mnuUtilities.Enabled = true;
+			TS.Enabled = true;
 		}
 
 		/// <summary>
@@ -767,6 +768,7 @@ namespace SpeedStatPC
 			mnuMenuMain.Enabled = false;
 			mnuMenuExit.Enabled = true;
 			mnuUtilities.Enabled = false;
+			TS.Enabled = false;
 		}
 
 		/// <summary>

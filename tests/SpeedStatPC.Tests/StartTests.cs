@@ -16,6 +16,7 @@ namespace SpeedStatPC.Tests
                 {
                     Assert.Same(app.Main.License, app.Main.CurrentControl);
                     Assert.True(app.Main.License.Visible);
+                    Assert.False(app.Main.Controls["TS"].Enabled);
                     using (RegistryKey key = Registry.CurrentUser.OpenSubKey(frmMainForm.REGKEYNAME))
                     {
                         Assert.NotEqual("", key.GetValue("g", ""));
