@@ -32,6 +32,8 @@ namespace SpeedStatPC
 
             frmSplash = new frmSplashScreen();
             frmSplash.Show();
+            // Painted now, because no message loop runs while the UI thread sleeps.
+            Application.DoEvents();
             // The splash is held for two seconds on the UI thread before the message loop starts.
             Thread.Sleep(2000);
             frmSplash.Hide();
