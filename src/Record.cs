@@ -40,8 +40,10 @@ namespace SpeedStatPC
             DateRecordedString = DateRecorded.ToString("G",Program.USA);
             Speed = speed;
             Range = range;
-            // Cached line in the same date,speed,range order that setStringForm reads back.
-            stringform = DateRecordedString + SEPCHAR + Speed.ToString() + SEPCHAR + Range.ToString();
+            // Cached line in the same date,speed,range order that setStringForm reads back. The
+            // range is written with Program.USA, as the date is, so a decimal comma never adds a
+            // field.
+            stringform = DateRecordedString + SEPCHAR + Speed.ToString() + SEPCHAR + Range.ToString(Program.USA);
         }
 
         public String getStringForm()
@@ -58,7 +60,7 @@ namespace SpeedStatPC
                 DateRecordedString = parms[0];
                 DateRecorded = DateTime.Parse(DateRecordedString, Program.USA);
                 Speed = int.Parse(parms[1]);
-                if (parms.Count() == 3) Range = double.Parse(parms[2]);
+                if (parms.Count() == 3) Range = double.Parse(parms[2], Program.USA);
                 // The cached form is set only when the parse reaches here, so a failed parse
                 // returns an empty string from getStringForm.
                 stringform = value;

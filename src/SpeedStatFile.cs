@@ -33,7 +33,7 @@ namespace SpeedStatPC
         public Int32 iCars;
         public Int32 iHighestSpeed;
         public Int32 iLowestSpeed;
-        public static double AverageSpeed;
+        public double AverageSpeed;
         public Int32 MaxSpeedCount;
         public DateTime StartTime;
         public DateTime EndTime;
@@ -111,10 +111,11 @@ namespace SpeedStatPC
         public bool ReadLTISSfile(String filename, bool bHeaderOnly)
         {
             string[] parms;
+            StreamReader ssf = null;
 
             try
             {
-                StreamReader ssf = new StreamReader(Program.SSDATADIR + filename);
+                ssf = new StreamReader(Program.SSDATADIR + filename);
                 String hdr = ssf.ReadLine();
                 parms = hdr.Split(',');
 
@@ -192,7 +193,7 @@ namespace SpeedStatPC
             }
             catch (Exception e)
             {
-                
+                if (ssf != null) ssf.Close();
             }
             return false;
         }
@@ -204,16 +205,17 @@ namespace SpeedStatPC
             {
                 StreamWriter ssf = new StreamWriter(Program.SSDATADIR + strFileName);
                 // Field order must match the nine-field branch of ReadLTISSfile. Empty text is
-                // written as "~".
+                // written as "~", and a comma in the text as "_", as a note box does, so that the
+                // fields do not shift.
                 ssf.WriteLine( iFileGeneration + "," + 
-                                (strLocation.Length>0 ? strLocation : "~") + "," + 
-                                (strOperator.Length>0 ? strOperator : "~") + "," + 
+                                (strLocation.Length>0 ? strLocation.Replace(',', '_') : "~") + "," + 
+                                (strOperator.Length>0 ? strOperator.Replace(',', '_') : "~") + "," + 
                                 SpeedLimit.ToString() + "," + 
                                 MaxBin.ToString() + "," + 
                                 LaserDescription.getStringForm() + "," +
-                                (strApproachingCaption.Length>0 ? strApproachingCaption : "~") + "," +
-                                (strDepartingCaption.Length > 0 ? strDepartingCaption : "~") + "," +
-                                (strWeather.Length>0 ? strWeather : "~"));
+                                (strApproachingCaption.Length>0 ? strApproachingCaption.Replace(',', '_') : "~") + "," +
+                                (strDepartingCaption.Length > 0 ? strDepartingCaption.Replace(',', '_') : "~") + "," +
+                                (strWeather.Length>0 ? strWeather.Replace(',', '_') : "~"));
 
                 // Dates use the US "G" format so DateTime.Parse with Program.USA reads them back.
                 ssf.WriteLine(StartTime.ToString("G",Program.USA) + "|" + Records.Count().ToString() + "|" + EndTime.ToString("G",Program.USA));
@@ -233,10 +235,11 @@ namespace SpeedStatPC
             bool bRes = false;
             string[] parms;
             String[] dw;
+            StreamReader ssf = null;
 
             try
             {
-                StreamReader ssf = new StreamReader(Program.SSDATADIR + fileName);
+                ssf = new StreamReader(Program.SSDATADIR + fileName);
                 string line = ssf.ReadLine();
                 parms = line.Split(',');
                 ssf.Close();
@@ -266,7 +269,7 @@ namespace SpeedStatPC
                     ssf = new StreamReader(Program.SSDATADIR + fileName.Replace(".spb", ".txt"));
                     string hdr = ssf.ReadLine();
                     parms = hdr.Split(',');
-                    if (parms.GetUpperBound(0) != 4) return false;
+                    if (parms.GetUpperBound(0) != 4) { ssf.Close(); return false; }
 
                     strLocation = parms[0];
                     strOperator = parms[1];
@@ -290,6 +293,7 @@ namespace SpeedStatPC
             catch (Exception e)
             {
                 String s = e.Message;
+                if (ssf != null) ssf.Close();
             }
 
             return bRes;
@@ -300,8 +304,6 @@ namespace SpeedStatPC
 
         public void SummarizeSpeeds()
         {
-            // AverageSpeed is static, so it always holds the result of the most recent summary
-            // across all instances.
             AverageSpeed = 0.00;
             iLowestSpeed = 0;
             MaxSpeedCount = 0;

@@ -346,6 +346,7 @@ namespace SpeedStatPC
 						}
 					}
 				}
+				rdr.Close();
 
 				// This must run after the table is complete. Each lookup that fails shows its own
 				// message box, so a file missing many keys produces one box per missing key.

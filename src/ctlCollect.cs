@@ -283,7 +283,7 @@ namespace SpeedStatPC
                         if (bParseSuccess)
                         {
                             // Double has TryParse
-                            bParseSuccess = Double.TryParse(files[2], out range);
+                            bParseSuccess = Double.TryParse(files[2], System.Globalization.NumberStyles.Float, Program.USA, out range);
                         }
                     }
                     else
@@ -294,7 +294,7 @@ namespace SpeedStatPC
                             bParseSuccess = Int32.TryParse(files[0], out speed);
                             if (bParseSuccess)
                             {
-                                bParseSuccess = Double.TryParse(files[1], out range);
+                                bParseSuccess = Double.TryParse(files[1], System.Globalization.NumberStyles.Float, Program.USA, out range);
                             }
                         }
                     }
@@ -352,20 +352,20 @@ namespace SpeedStatPC
                 case clsLaserDescription.LaserTypeCode.UltraLyte:
                     // UltraLyte data is untagged "speed,range", which takes the plain two-field
                     // branch of the parser.
-                    frmMain.sData = r.Next(-100, 100).ToString() + "," + Math.Round(r.NextDouble() * 650, 1).ToString();
+                    frmMain.sData = r.Next(-100, 100).ToString() + "," + Math.Round(r.NextDouble() * 650, 1).ToString(Program.USA);
 
                     break;
                 case clsLaserDescription.LaserTypeCode.TruVision:
                 case clsLaserDescription.LaserTypeCode.TruCam2:
                     frmMain.sData = "$IN,-1\r\n$IN,-1,$SP," + r.Next(-100, 100).ToString() + ","
-                        + Math.Round(r.NextDouble() * 650, 1).ToString() + ",M,F*";
+                        + Math.Round(r.NextDouble() * 650, 1).ToString(Program.USA) + ",M,F*";
 
                     frmMain.sData += "\r\n$IN,-1\r\n$IN,-1,$SP," + r.Next(-100, 100).ToString() + ","
-                        + Math.Round(r.NextDouble() * 650, 1).ToString() + ",M,F*";
+                        + Math.Round(r.NextDouble() * 650, 1).ToString(Program.USA) + ",M,F*";
 
                     break;
                 default:
-                    frmMain.sData = "$SP," + r.Next(-100, 100).ToString() + "," + Math.Round(r.NextDouble() * 650, 1).ToString() + ",M,F*";
+                    frmMain.sData = "$SP," + r.Next(-100, 100).ToString() + "," + Math.Round(r.NextDouble() * 650, 1).ToString(Program.USA) + ",M,F*";
                     break;
 
             }

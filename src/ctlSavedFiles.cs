@@ -11,6 +11,9 @@ namespace SpeedStatPC
         {
             InitializeComponent();
             lblControlCaption.Text = Strings.BTN_SAVEDFILES;
+            // Headers are drawn by LV_DrawColumnHeader; rows and subitems are left to the default
+            // drawing, which owner-drawn lists otherwise skip.
+            LV.DrawItem += delegate (object sender, DrawListViewItemEventArgs e) { e.DrawDefault = true; };
             btnOpen.Text =   Strings.BTN_OPEN;
             btnDelete.Text = Strings.BTN_DELETE;
             btnClose.Text =  Strings.BTN_CLOSE;
@@ -19,9 +22,6 @@ namespace SpeedStatPC
         public override void InitControl()
         {
             base.InitControl();
-            // Headers are drawn by LV_DrawColumnHeader; rows and subitems are left to the default
-            // drawing, which owner-drawn lists otherwise skip.
-            LV.DrawItem += delegate (object sender, DrawListViewItemEventArgs e) { e.DrawDefault = true; };
             LV.Columns.Clear();
             LV.Columns.Add(Strings.TXT_FILE, 210,HorizontalAlignment.Left);
             LV.Columns.Add(Strings.TXT_VEHICLES, 90, HorizontalAlignment.Right);
@@ -49,9 +49,9 @@ namespace SpeedStatPC
                 else
                 {
                     MessageBox.Show(Strings.ERR_CORRUPTDATAFILE, Strings.APP_TITLE);
-                    // One bad file stops the listing; files after it are not shown, while those
-                    // already added stay.
-                    return;
+                    // A bad file is listed by name only, so that it can be deleted, and the files
+                    // after it are still listed.
+                    LV.Items.Add(new ListViewItem(new string[] { ThisFile, "", "" }));
                 }
             }
         }

@@ -1,8 +1,10 @@
 using System;
 using System.Drawing;
+using System.Globalization;
 using System.IO;
 using System.IO.Ports;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using Xunit;
@@ -80,6 +82,35 @@ namespace SpeedStatPC.Tests
                     Assert.Equal(8, lines.Length);
                     Assert.Equal("Ann", app.Main.Operator);
                     Assert.Equal(30, app.Main.SpeedLimit);
+                });
+            }
+        }
+
+        [Fact]
+        public void ACollectedSurveyReadsBackItsTextAndRangesUnderADecimalComma()
+        {
+            using (App app = new App())
+            {
+                App.Run(() =>
+                {
+                    CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                    try
+                    {
+                        app.Main.mnuCollect_Click(null, EventArgs.Empty);
+                        App.Find<TextBox>(app.Main.Collect, "txtFileName").Text = "survey1";
+                        App.Find<TextBox>(app.Main.Collect, "txtSpeedLimit").Text = "30";
+                        App.Find<ComboBox>(app.Main.Collect, "cboWeather").Text = "Rain, wind";
+                        App.Click(app.Main.Collect, "btnStart");
+                        Laser(app, "45,120.5");
+                        App.Click(app.Main.Collect, "btnStart");
+                    }
+                    finally { Thread.CurrentThread.CurrentCulture = culture; }
+                    SpeedStatFile file = new SpeedStatFile();
+                    Assert.True(file.ReadFile("survey1.ltiss", false));
+                    Assert.Equal("Rain_ wind", file.strWeather);
+                    Assert.Equal(30, file.SpeedLimit);
+                    Assert.Equal(120.5, file.Records.Single().Range);
                 });
             }
         }
@@ -164,6 +195,11 @@ namespace SpeedStatPC.Tests
                     File.WriteAllText(app.DataDir + "bad.ltiss", "garbage\n");
                     app.Main.ActivateControl(app.Main.SavedFiles);
                     Assert.Equal(Strings.ERR_CORRUPTDATAFILE, app.Messages.Last());
+                    Assert.Equal(new[] { "a.ltiss", "bad.ltiss" }, Items(list, 0).OrderBy(n => n));
+                    list.Items.Cast<ListViewItem>().Single(i => i.Text == "bad.ltiss").Selected = true;
+                    App.Click(app.Main.SavedFiles, "btnDelete");
+                    Assert.False(File.Exists(app.DataDir + "bad.ltiss"));
+                    Assert.Equal(new[] { "a.ltiss" }, Items(list, 0));
                 });
             }
         }
