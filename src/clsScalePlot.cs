@@ -207,8 +207,8 @@ namespace SpeedStatPC
         /// </summary>
         public void P_DrawText(string Caption, float X, float Y)
         {
-            double tX = X;
-            double tY = Y;
+            double tX = PScaleX(X);
+            double tY = PScaleY(Y);
             switch (P_textalignment)
             {
                 case ContentAlignment.BottomCenter:
@@ -229,9 +229,6 @@ namespace SpeedStatPC
                     tY = tY - ev.Graphics.MeasureString(Caption, P_font).Height / 2;
                     break;
                 case ContentAlignment.MiddleLeft:
-                    // MiddleLeft and MiddleRight both shift left by the full width, so both end
-                    // the text at X.
-                    tX = tX - ev.Graphics.MeasureString(Caption, P_font).Width;
                     tY = tY - ev.Graphics.MeasureString(Caption, P_font).Height / 2;
                     break;
                 case ContentAlignment.MiddleRight:

@@ -153,13 +153,12 @@ namespace SpeedStatPC
                 }
             }
             // The ends are rounded outward to whole tens, and the middle marks are truncated
-            // midpoints. For speeds 23 to 67: scaleMin 20, scaleMax 70, scale50 = trunc(45) = 45,
-            // scale25 = trunc(32.5) = 32, scale75 = trunc(57.5) = 57.
+            // midpoints. For speeds 21 to 41: scaleMin 20, scaleMax 50, scale50 = trunc(35) = 35,
+            // scale25 = trunc(27.5) = 27, scale75 = trunc(42.5) = 42.
             scaleMin = Math.Floor(minSpeed / 10) * 10;
             scaleMax = Math.Ceiling(maxSpeed / 10) * 10;
-            // scale50 is the midpoint of the observed speeds, not of the rounded axis, so it need
-            // not sit at the centre of the axis.
-            scale50 = Math.Truncate((maxSpeed + minSpeed) / 2);
+            // scale50 is the midpoint of the rounded axis, where its label is drawn.
+            scale50 = Math.Truncate((scaleMax + scaleMin) / 2);
             scale25 = Math.Truncate((scaleMin + scale50) / 2);
             scale75 = Math.Truncate((scaleMax + scale50) / 2);
 
@@ -188,6 +187,7 @@ namespace SpeedStatPC
             Pen BlackPen = new Pen(Color.Black);
             Bitmap OnScreenBitmap;
             OnScreenBitmap = new Bitmap(PBnormal.Width, PBnormal.Height);
+            if (PBnormal.Image != null) PBnormal.Image.Dispose();
             PBnormal.Image = OnScreenBitmap;
             cSP.G = Graphics.FromImage(PBnormal.Image);
             cSP.BitmapHeight = OnScreenBitmap.Height;
@@ -204,12 +204,15 @@ namespace SpeedStatPC
             cSP.SetScale(scaleMin, (scaleMax - scaleMin), iMaxSpeed, -(iMaxSpeed));
             lblNormalYhalf.Text = (iMaxSpeed / 2).ToString();
             lblNormalYmax.Text = iMaxSpeed.ToString();
-            // The on-screen loop stops before MaxBin, while the bitmap builders include MaxBin.
-            // Bin 0 is never drawn in any of them.
-            for (int i = 1; i < frmMain.cFile.MaxBin; i++)
+            // The on-screen loop includes MaxBin, as the bitmap builders do. Bin 0 is never drawn
+            // in any of them.
+            for (int i = 1; i <= frmMain.cFile.MaxBin; i++)
             {
                 cSP.G_DrawLine(BlackPen, i, 0, i, FilteredBins[i]);
             }
+            cSP.G.Dispose();
+            WhiteBrush.Dispose();
+            BlackPen.Dispose();
         }
 
         private void renderCumulativeGraph()
@@ -222,6 +225,7 @@ namespace SpeedStatPC
             Pen BlackPen = new Pen(Color.Black);
             Bitmap OnScreenBitmap;
             OnScreenBitmap = new Bitmap(PBcumulative.Width, PBcumulative.Height);
+            if (PBcumulative.Image != null) PBcumulative.Image.Dispose();
             PBcumulative.Image = OnScreenBitmap;
             cSP.G = Graphics.FromImage(PBcumulative.Image);
             cSP.BitmapHeight = OnScreenBitmap.Height;
@@ -230,13 +234,16 @@ namespace SpeedStatPC
             // applied. A filtered curve therefore tops out below the full height.
             cSP.SetScale(scaleMin, (scaleMax - scaleMin), iCars + 1, -(iCars + 1));
             double RollingTotal = 0;
-            for (int i = 1; i < frmMain.cFile.MaxBin; i++)
+            for (int i = 1; i <= frmMain.cFile.MaxBin; i++)
             {
                 // Each bin draws a vertical step from the running total to the new total, so the
                 // curve can only rise.
                 cSP.G_DrawLine(BlackPen, i, RollingTotal, i, RollingTotal + FilteredBins[i]);
                 RollingTotal += FilteredBins[i];
             }
+            cSP.G.Dispose();
+            WhiteBrush.Dispose();
+            BlackPen.Dispose();
         }
 
         private void SaveGraphNormal(object sender, EventArgs e)
@@ -290,10 +297,11 @@ namespace SpeedStatPC
             cSP.G = Graphics.FromImage(bPlot);
             cSP.BitmapHeight = bPlot.Height;
             cSP.BitmapWidth = bPlot.Width;
-            // This scale uses maxSpeedCount + 1 without the even rounding done on screen. The
-            // saved or printed bars can therefore differ slightly in height from the on-screen
-            // ones.
-            cSP.SetScale(scaleMin, (scaleMax - scaleMin), maxSpeedCount + 1, -(maxSpeedCount + 1));
+            // The count is rounded up to an even number, as on screen, so that the labels below
+            // show the top and the half of this scale.
+            int iMaxSpeed = maxSpeedCount + 1;
+            if (iMaxSpeed % 2 != 0) iMaxSpeed++;
+            cSP.SetScale(scaleMin, (scaleMax - scaleMin), iMaxSpeed, -(iMaxSpeed));
             cSP.G.FillRectangle(WhiteBrush, 0, 0, bPlot.Width, bPlot.Height);  // White-on-white works good for on-screen
             // FilteredBins[MaxBin] is read here, so MaxBin must be within the bounds of Bins.
             for (int i = 1; i <= frmMain.cFile.MaxBin; i++)
@@ -325,12 +333,12 @@ namespace SpeedStatPC
 
                 iWidth = Convert.ToInt32(gBorderG.MeasureString("0", LabelFont).Width);
                 gBorderG.DrawString("0", LabelFont, BlackBrush, LEFT_TEXT_BORDER - iWidth - 2, TOP_BORDER + bPlot.Height - iHeight + 3);
-                // The Y labels show maxSpeedCount and half of it, using integer division. For 7
-                // the half label is 3.
-                strText = (maxSpeedCount / 2).ToString();
+                // The Y labels show the scale's top and half of it. For a count of 7 they are 8
+                // and 4.
+                strText = (iMaxSpeed / 2).ToString();
                 iWidth = Convert.ToInt32(gBorderG.MeasureString(strText, LabelFont).Width);
                 gBorderG.DrawString(strText, LabelFont, BlackBrush, LEFT_TEXT_BORDER - iWidth - 2, TOP_BORDER + (bPlot.Height / 2) - 3);
-                strText = maxSpeedCount.ToString();
+                strText = iMaxSpeed.ToString();
                 iWidth = Convert.ToInt32(gBorderG.MeasureString(strText, LabelFont).Width);
                 gBorderG.DrawString(strText, LabelFont, BlackBrush, LEFT_TEXT_BORDER - iWidth - 2, TOP_BORDER + 1);
                 int top = TOP_BORDER + bPlot.Height + 2;
@@ -351,6 +359,8 @@ namespace SpeedStatPC
                 gBorderG.RotateTransform(270);
                 gBorderG.DrawString(strText, LabelFont, BlackBrush, 0, 0);
             }
+            cSP.G.Dispose();
+            bPlot.Dispose();
             return OffScreenBitmap;
         }
 
@@ -458,6 +468,8 @@ namespace SpeedStatPC
                 gBorderG.RotateTransform(270);
                 gBorderG.DrawString(strText, LabelFont, BlackBrush, 0, 0);
             }
+            cSP.G.Dispose();
+            bPlot.Dispose();
             return OffScreenBitmap;
         }
 
@@ -544,15 +556,13 @@ namespace SpeedStatPC
         {
             Printing.PrintReportHeader(e, Strings.MNU_CUMULATIVE);
             // The printed graph uses a 575x500 plot placed at (25, 75), below the report header.
-            Bitmap b = CreateCumulativeGraph(575, 500);
-            e.Graphics.DrawImage(b, new Point(25, 75));
+            using (Bitmap b = CreateCumulativeGraph(575, 500)) e.Graphics.DrawImage(b, new Point(25, 75));
         }
 
         private void PrintNormalGraph(PrintPageEventArgs e)
         {
             Printing.PrintReportHeader(e, Strings.MNU_NORMAL);
-            Bitmap b = CreateNormalGraph(575, 500);
-            e.Graphics.DrawImage(b, new Point(25, 75));
+            using (Bitmap b = CreateNormalGraph(575, 500)) e.Graphics.DrawImage(b, new Point(25, 75));
         }
 
         private void btnClose_Click(object sender, EventArgs e)
