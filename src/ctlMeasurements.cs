@@ -18,6 +18,9 @@ namespace SpeedStatPC
             lblMeasurementsCaption.Text = Strings.TXT_MEASUREMENTS;
             btnDelete.Text = Strings.BTN_DELETE;
             btnClose.Text = Strings.BTN_CLOSE;
+
+            // list items use the default rendering; only the headers are owner drawn
+            LV.DrawItem += (sender, e) => { e.DrawDefault = true; };
         }
 
         /// <summary>
@@ -28,9 +31,6 @@ namespace SpeedStatPC
         {
             base.InitControl();
             lblControlCaption.Text = frmMain.cFile.strFileName;
-
-            // list items use the default rendering; only the headers are owner drawn
-            LV.DrawItem += (sender, e) => { e.DrawDefault = true; };
 
             LV.Columns.Clear();
             LV.Columns.Add("#", 60, HorizontalAlignment.Right);

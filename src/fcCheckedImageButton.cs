@@ -59,9 +59,8 @@ namespace SpeedStatPC
             Image imgCurrent;
             imgCurrent = this.bChecked ? imgChecked : img;
 
-            // The offscreen bitmap is created once at the first paint's client size and never
-            // recreated, so a later resize keeps drawing into the old-sized buffer.
-            if (this.m_bmpOffscreen == null)
+            // The offscreen bitmap is made at the client size, and made again after a resize.
+            if (this.m_bmpOffscreen == null || this.m_bmpOffscreen.Size != this.ClientSize)
             {
                 this.m_bmpOffscreen = new Bitmap(this.ClientSize.Width, this.ClientSize.Height);
                 this.gxOff = Graphics.FromImage(this.m_bmpOffscreen);
@@ -80,6 +79,7 @@ namespace SpeedStatPC
             }
 
             gxOff.FillRectangle(backBrush, this.ClientRectangle);
+            backBrush.Dispose();
 
             // draw image
             if (imgCurrent != null)
@@ -103,6 +103,7 @@ namespace SpeedStatPC
                 // the background colour.
                 imgAttr.SetColorKey(BackgroundImageColor(imgCurrent), BackgroundImageColor(imgCurrent));
                 gxOff.DrawImage(imgCurrent, imgRect, 0, 0, imgCurrent.Width, imgCurrent.Height, GraphicsUnit.Pixel, imgAttr);
+                imgAttr.Dispose();
             }
 
             // draw border
@@ -113,7 +114,7 @@ namespace SpeedStatPC
                 // by one keeps the right and bottom edges inside the control.
                 borderRect.Width -= 1;
                 borderRect.Height -= 1;
-                gxOff.DrawRectangle(new Pen(Color.Black), borderRect);
+                using (Pen borderPen = new Pen(Color.Black)) gxOff.DrawRectangle(borderPen, borderRect);
             }
 
             e.Graphics.DrawImage(this.m_bmpOffscreen, 0, 0);
@@ -144,8 +145,7 @@ namespace SpeedStatPC
         private Color BackgroundImageColor(Image img)
         {
             // Copies the whole image just to read one pixel, and this runs twice per paint.
-            Bitmap bmp = new Bitmap(img);
-            return bmp.GetPixel(0, 0);
+            using (Bitmap bmp = new Bitmap(img)) return bmp.GetPixel(0, 0);
         }
     }
 }

@@ -100,7 +100,7 @@ namespace SpeedStatPC
                     { // must have passed validation!
                         try
                         {
-                            Result = Convert.ToDouble(this.Text);
+                            Result = Convert.ToDouble(this.Text, Program.USA);
                         }
                         catch
                         {
@@ -219,7 +219,7 @@ namespace SpeedStatPC
                 case Vtype.Number:
                     if (IsNumeric(this.Text))
                     {
-                        Test = (Convert.ToDouble(this.Text));
+                        Test = (Convert.ToDouble(this.Text, Program.USA));
                         return true;
                     }
                     return false;
@@ -246,9 +246,8 @@ namespace SpeedStatPC
         {
             try
             {
-                // double.Parse uses the current culture while values are written with Program.USA,
-                // so a decimal comma or point may fail to parse on some systems.
-                double Test = double.Parse(text);
+                // Values are written with Program.USA, so they are read back with it.
+                double Test = double.Parse(text, Program.USA);
                 return true;
             }
             catch

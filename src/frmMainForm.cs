@@ -726,11 +726,12 @@ namespace SpeedStatPC
 			Thread.Sleep(500);
 			// sData is replaced, not appended, on every event. The active view must consume it
 			// inside ProcessLaserData.
-			sData = mSerialPort.ReadExisting();
-			// Invoke blocks until the UI thread has processed this chunk, so chunks are handled
-			// one at a time and in order.
-			this.Invoke(new MethodInvoker(delegate()
+			string data = mSerialPort.ReadExisting();
+			// BeginInvoke queues the chunk without waiting, so a port closed on the UI thread
+			// never waits on this handler; the queue keeps the chunks in order.
+			this.BeginInvoke(new MethodInvoker(delegate()
 			{
+				sData = data;
 				CurrentControl.ProcessLaserData();
 			}));
 		}
@@ -811,6 +812,7 @@ namespace SpeedStatPC
 		{
 			frmVersion frmVers = new frmVersion();
 			frmVers.ShowDialog();
+			frmVers.Dispose();
 		}
 
 		/// <summary>
