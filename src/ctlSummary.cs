@@ -72,12 +72,12 @@ namespace SpeedStatPC {
             // MaxDate.
             dtpStartDate.MaxDate = frmMain.cFile.EndTime;
             dtpStartDate.MinDate = frmMain.cFile.StartTime;
-            // The time pickers get the same widen-then-narrow sequence, so their allowed values
-            // are also limited to the file's recorded span.
+            // The time pickers get the same widen-then-narrow sequence, limited to the whole days
+            // of the file's span, because only their time of day is used with any picked date.
             dtpStartTime.MinDate = DateTimePicker.MinimumDateTime;
             dtpStartTime.MaxDate = DateTimePicker.MaximumDateTime;
-            dtpStartTime.MaxDate = frmMain.cFile.EndTime;
-            dtpStartTime.MinDate = frmMain.cFile.StartTime;
+            dtpStartTime.MaxDate = frmMain.cFile.EndTime.Date.AddDays(1).AddSeconds(-1);
+            dtpStartTime.MinDate = frmMain.cFile.StartTime.Date;
             // The start time is set only after the limits, because assigning a Value outside
             // MinDate..MaxDate throws.
             dtpStartTime.Value = frmMain.cFile.StartTime;
@@ -88,8 +88,8 @@ namespace SpeedStatPC {
             dtpEndDate.MinDate = frmMain.cFile.StartTime;
             dtpEndTime.MinDate = DateTimePicker.MinimumDateTime;
             dtpEndTime.MaxDate = DateTimePicker.MaximumDateTime;
-            dtpEndTime.MaxDate = frmMain.cFile.EndTime;
-            dtpEndTime.MinDate = frmMain.cFile.StartTime;
+            dtpEndTime.MaxDate = frmMain.cFile.EndTime.Date.AddDays(1).AddSeconds(-1);
+            dtpEndTime.MinDate = frmMain.cFile.StartTime.Date;
             dtpEndTime.Value = frmMain.cFile.EndTime;
 
             chkSpeedFilter.Checked = false;
@@ -165,8 +165,8 @@ namespace SpeedStatPC {
             if (chkDateTimeFilter.Checked == true) {
                 // The date comes from the date picker and the time, with its seconds, from the
                 // time picker.
-                reportStartTime = DateTime.Parse(dtpStartDate.Value.ToString("d", Program.USA) + " " + dtpStartTime.Value.ToString("T", Program.USA));
-                reportEndTime = DateTime.Parse(dtpEndDate.Value.ToString("d", Program.USA) + " " + dtpEndTime.Value.ToString("T", Program.USA));
+                reportStartTime = DateTime.Parse(dtpStartDate.Value.ToString("d", Program.USA) + " " + dtpStartTime.Value.ToString("T", Program.USA), Program.USA);
+                reportEndTime = DateTime.Parse(dtpEndDate.Value.ToString("d", Program.USA) + " " + dtpEndTime.Value.ToString("T", Program.USA), Program.USA);
             } else {
                 reportStartTime = frmMain.cFile.StartTime;
                 reportEndTime = frmMain.cFile.EndTime;
@@ -214,8 +214,7 @@ namespace SpeedStatPC {
             }
 
             // rptAvgSpeed holds the sum of speeds, and the division is done in double. With zero
-            // matching vehicles it is 0/0, which gives NaN; the average label tests for that
-            // below.
+            // matching vehicles it is 0/0, which gives NaN; the labels test for that below.
             rptAvgSpeed = Math.Round(rptAvgSpeed / rptCars, 2);
             // The pace value is the whole part of the average, but never below 5, so the window
             // never starts below 0. Example: an average of 48.7 gives pace 48.
@@ -229,12 +228,12 @@ namespace SpeedStatPC {
 
             lblVehicles.Text = Strings.TXT_VEHICLES + Strings.TXT_EQUALS + rptCars.ToString();
             lblSpeedLimit.Text = Strings.TXT_SPEEDLIMIT + Strings.TXT_EQUALS + frmMain.cFile.SpeedLimit.ToString();
-            lblLowestSpeed.Text = Strings.TXT_LOWESTSPEED + Strings.TXT_EQUALS + reportLowSpeed.ToString();
-            lblHighestSpeed.Text = Strings.TXT_HIGHESTSPEED + Strings.TXT_EQUALS + reportHighSpeed.ToString();
-            // A NaN average, which means no matching vehicles, leaves the label blank rather than
-            // showing "NaN".
+            // A NaN average, which means no matching vehicles, leaves these labels blank rather
+            // than showing "NaN" or the unset bounds.
+            lblLowestSpeed.Text = double.IsNaN(rptAvgSpeed) ? "" : Strings.TXT_LOWESTSPEED + Strings.TXT_EQUALS + rptLowSpeed.ToString();
+            lblHighestSpeed.Text = double.IsNaN(rptAvgSpeed) ? "" : Strings.TXT_HIGHESTSPEED + Strings.TXT_EQUALS + rptHighSpeed.ToString();
             lblAvgSpeed.Text = double.IsNaN(rptAvgSpeed) ? "" : Strings.TXT_AVERAGESPEED + Strings.TXT_EQUALS + rptAvgSpeed.ToString();
-            lblPaceSpeed.Text = Strings.CAP_PACESPEED + Strings.TXT_EQUALS + rptPaceFrom.ToString() + " " + Strings.TXT_TO + " " + rptPaceTo.ToString();
+            lblPaceSpeed.Text = double.IsNaN(rptAvgSpeed) ? "" : Strings.CAP_PACESPEED + Strings.TXT_EQUALS + rptPaceFrom.ToString() + " " + Strings.TXT_TO + " " + rptPaceTo.ToString();
         }
 
         /// <summary>
@@ -935,8 +934,7 @@ namespace SpeedStatPC {
                     strHeaderLine = Strings.TXT_SPEED + "  " + Strings.TXT_COUNT + "  " + Strings.TXT_PERCENT + "  " + Strings.TXT_CUMPERCENT;
                     if (rptHighSpeed - rptLowSpeed + 1 <= 50) {
                         x = borderRectangle.Left + 260;
-                    }
-                    if (rptHighSpeed - rptLowSpeed + 1 <= 100) {
+                    } else if (rptHighSpeed - rptLowSpeed + 1 <= 100) {
                         x = borderRectangle.Left + 150;
                     }
                     if (rptHighSpeed - rptLowSpeed + 1 > 100) {

@@ -2,6 +2,7 @@ using System;
 using System.Drawing;
 using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -43,6 +44,43 @@ namespace SpeedStatPC.Tests
                     app.Open("site.ltiss", app.Main.Summary);
                     App.Find<CheckBox>(app.Main.Summary, "chkDateTimeFilter").Checked = true;
                     Assert.Equal(Strings.TXT_VEHICLES + Strings.TXT_EQUALS + "7", App.Find<Label>(app.Main.Summary, "lblVehicles").Text);
+                });
+            }
+        }
+
+        [Fact]
+        public void TheDateFilterReadsItsDatesUnderADayMonthCulture()
+        {
+            using (App app = new App())
+            {
+                App.Run(() =>
+                {
+                    app.Survey("site.ltiss", "10/5/2026 10:30:10 AM", "10/5/2026 10:40:00 AM", "10/5/2026 10:31:00 AM,45,1");
+                    app.Open("site.ltiss", app.Main.Summary);
+                    CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+                    Thread.CurrentThread.CurrentCulture = new CultureInfo("en-GB");
+                    try { App.Find<CheckBox>(app.Main.Summary, "chkDateTimeFilter").Checked = true; }
+                    finally { Thread.CurrentThread.CurrentCulture = culture; }
+                    Assert.Equal(Strings.TXT_VEHICLES + Strings.TXT_EQUALS + "1", App.Find<Label>(app.Main.Summary, "lblVehicles").Text);
+                });
+            }
+        }
+
+        [Fact]
+        public void ALaterStartDayTakesATimeEarlierThanTheFirstReading()
+        {
+            using (App app = new App())
+            {
+                App.Run(() =>
+                {
+                    app.Survey("site.ltiss", "10/5/2026 10:30:10 AM", "10/6/2026 11:00:00 AM",
+                        "10/5/2026 10:31:00 AM,45,1", "10/6/2026 9:00:00 AM,46,1", "10/6/2026 11:00:00 AM,47,1");
+                    app.Open("site.ltiss", app.Main.Summary);
+                    App.Find<DateTimePicker>(app.Main.Summary, "dtpStartDate").Value = new DateTime(2026, 10, 6);
+                    DateTimePicker time = App.Find<DateTimePicker>(app.Main.Summary, "dtpStartTime");
+                    time.Value = time.Value.Date.AddHours(8);
+                    App.Find<CheckBox>(app.Main.Summary, "chkDateTimeFilter").Checked = true;
+                    Assert.Equal(Strings.TXT_VEHICLES + Strings.TXT_EQUALS + "2", App.Find<Label>(app.Main.Summary, "lblVehicles").Text);
                 });
             }
         }
