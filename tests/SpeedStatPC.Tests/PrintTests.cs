@@ -1,5 +1,8 @@
+using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Printing;
+using System.Linq;
+using System.Reflection;
 using System.Windows.Forms;
 using Xunit;
 
@@ -75,6 +78,28 @@ namespace SpeedStatPC.Tests
                     Assert.Single(pages);
                     Assert.True(Ink(pages[0], 0, 45) > 100, "header");
                     Assert.True(Ink(pages[0], 100, 650) > 1000, "graph");
+                });
+            }
+        }
+
+        [Fact]
+        public void TheIntervalReportPrintsTheCountsOfTheChosenDirection()
+        {
+            using (App app = new App())
+            {
+                App.Run(() =>
+                {
+                    app.Survey("site.ltiss", "10/5/2026 10:30:10 AM", "10/5/2026 11:40:00 AM",
+                        "10/5/2026 10:31:00 AM,45,1", "10/5/2026 10:52:00 AM,-41,1", "10/5/2026 11:33:00 AM,47,1");
+                    app.Open("site.ltiss", app.Main.Summary);
+                    App.Find<ComboBox>(app.Main.Summary, "cboDirection").SelectedIndex = 1;
+                    App.Find<ComboBox>(app.Main.Summary, "cboReportType").SelectedIndex = 3;
+                    App.Click(app.Main.Summary, "btnPrintReport");
+                    // The rows that the page draws, built as PrintIntervalReport builds them.
+                    BindingFlags flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                    object bins = typeof(ctlSummary).GetMethod("BuildIntervalBins", flags).Invoke(app.Main.Summary, null);
+                    List<string> lines = (List<string>)typeof(ctlSummary).GetMethod("BuildIntervalReportLines", flags).Invoke(app.Main.Summary, new[] { bins, 60 });
+                    Assert.EndsWith(" 2", lines.Single(l => l.StartsWith(Strings.TXT_TOTALS)));
                 });
             }
         }
