@@ -11,12 +11,12 @@ namespace SpeedStatPC
         {
             InitializeComponent();
             lblControlCaption.Text = Strings.BTN_SAVEDFILES;
-            // Headers are drawn by LV_DrawColumnHeader; rows and subitems are left to the default
-            // drawing, which owner-drawn lists otherwise skip.
-            LV.DrawItem += delegate (object sender, DrawListViewItemEventArgs e) { e.DrawDefault = true; };
             btnOpen.Text =   Strings.BTN_OPEN;
             btnDelete.Text = Strings.BTN_DELETE;
             btnClose.Text =  Strings.BTN_CLOSE;
+            // Headers are drawn by LV_DrawColumnHeader; rows and subitems are left to the default
+            // drawing, which owner-drawn lists otherwise skip.
+            LV.DrawItem += delegate (object sender, DrawListViewItemEventArgs e) { e.DrawDefault = true; };
         }
 
         public override void InitControl()
