@@ -244,7 +244,7 @@ namespace SpeedStatPC
                 for (int i = 0; i < vsCombined.Count; i++)
                 {
                     bool bParseSuccess = false;
-                    List<string> files = (vsCombined[i].Split(new char[] { ',' })).ToList();
+                    List<string> fields = (vsCombined[i].Split(new char[] { ',' })).ToList();
 
                     string contents = vsCombined[i];
 
@@ -257,44 +257,44 @@ namespace SpeedStatPC
                     // Drops the leading "$ER"/"$IN" tag and its value two fields at a time. For
                     // example, "$IN,-1,$SP,42,120.5,M,F*" becomes "$SP,42,120.5,M,F*". The Count >
                     // 1 guard keeps RemoveRange(0, 2) in bounds.
-                    while (files.Count > 1 && (files[0].StartsWith("$ER") || files[0].StartsWith("$IN")))
+                    while (fields.Count > 1 && (fields[0].StartsWith("$ER") || fields[0].StartsWith("$IN")))
                     {
-                        files.RemoveRange(0, 2);
+                        fields.RemoveRange(0, 2);
                     }
-                    if (files.Count < 2)
+                    if (fields.Count < 2)
                     {
                         continue;
                     }
 
                     // Tagged sentences carry speed, range, speed unit and range unit after the
-                    // tag. Count > 4 is needed because files[4] is read below. Untagged lines fall
+                    // tag. Count > 4 is needed because fields[4] is read below. Untagged lines fall
                     // through to the plain "speed,range" form.
-                    if ((files[0].StartsWith("$SA") || files[0].StartsWith("$SP")) && files.Count > 4)
+                    if ((fields[0].StartsWith("$SA") || fields[0].StartsWith("$SP")) && fields.Count > 4)
                     {
-                        // Only the speed-unit letter in files[3] decides the mismatch warning.
+                        // Only the speed-unit letter in fields[3] decides the mismatch warning.
                         // bIsMPH is read but takes no part in it.
-                        bool bIsKPH = files[3][0].Equals('K');
-                        bool bIsMPH = files[4][0].Equals('M');
+                        bool bIsKPH = fields[3][0].Equals('K');
+                        bool bIsMPH = fields[4][0].Equals('M');
 
                         lblUnitWarning.Visible = !(bIsKPH == frmMain.bKph);
 
                         // Int32  has TryParse
-                        bParseSuccess = Int32.TryParse(files[1], out speed);
+                        bParseSuccess = Int32.TryParse(fields[1], out speed);
                         if (bParseSuccess)
                         {
                             // Double has TryParse
-                            bParseSuccess = Double.TryParse(files[2], System.Globalization.NumberStyles.Float, Program.USA, out range);
+                            bParseSuccess = Double.TryParse(fields[2], System.Globalization.NumberStyles.Float, Program.USA, out range);
                         }
                     }
                     else
                     {
-                        if (files.Count > 1)
+                        if (fields.Count > 1)
                         {
                             // Int32  has TryParse
-                            bParseSuccess = Int32.TryParse(files[0], out speed);
+                            bParseSuccess = Int32.TryParse(fields[0], out speed);
                             if (bParseSuccess)
                             {
-                                bParseSuccess = Double.TryParse(files[1], System.Globalization.NumberStyles.Float, Program.USA, out range);
+                                bParseSuccess = Double.TryParse(fields[1], System.Globalization.NumberStyles.Float, Program.USA, out range);
                             }
                         }
                     }

@@ -119,7 +119,7 @@ namespace SpeedStatPC
         private bool ApplyDirectionFilter()
         {
             frmMain.iSelectedDirectionIdx = cboDirection.SelectedIndex;
-            bool bResult = true;  // Default is all vehicles
+            bool bInDirection = true;  // Default is all vehicles
             bool bRecordsExist = false;
             int iSpeed = 0;
             this.FilteredBins = new int[Bins.GetUpperBound(0) + 1];  // Needs to be cleaned on each run
@@ -133,14 +133,14 @@ namespace SpeedStatPC
             for (int idx = 0; idx < frmMain.cFile.Records.Count(); idx++)
             {
                 var data = frmMain.cFile.Records[idx];
-                bResult = true;
+                bInDirection = true;
                 // A record's sign gives its direction. Approaching keeps speeds of zero or more,
                 // departing keeps zero or less, so a zero speed passes both filters.
                 if ((frmMain.iSelectedDirectionIdx == FILTER_APPROACHING) && (data.Speed < 0))
-                    bResult = false;
+                    bInDirection = false;
                 if ((frmMain.iSelectedDirectionIdx == FILTER_DEPARTING) && (data.Speed > 0))
-                    bResult = false;
-                if (bResult)
+                    bInDirection = false;
+                if (bInDirection)
                 {
                     bRecordsExist = true;
                     // The bins are indexed by absolute speed, so a departing record with speed -45
@@ -195,15 +195,15 @@ namespace SpeedStatPC
             // The Y range comes from maxSpeedCount, which is computed over all records before any
             // direction filter. A filtered chart therefore keeps the same vertical scale as the
             // unfiltered one.
-            int iMaxSpeed = maxSpeedCount + 1;
+            int iMaxCount = maxSpeedCount + 1;
             // The count is rounded up to an even number so that the half label is a whole number.
             // For maxSpeedCount 6: 6 + 1 = 7, then 8, giving labels 4 and 8.
-            if (iMaxSpeed % 2 != 0) iMaxSpeed++;  // Make it an even number for finite scaling
+            if (iMaxCount % 2 != 0) iMaxCount++;  // Make it an even number for finite scaling
             // The Y origin and extent are passed as the count and its negative, which places zero
             // at the bottom of the bitmap.
-            cSP.SetScale(scaleMin, (scaleMax - scaleMin), iMaxSpeed, -(iMaxSpeed));
-            lblNormalYhalf.Text = (iMaxSpeed / 2).ToString();
-            lblNormalYmax.Text = iMaxSpeed.ToString();
+            cSP.SetScale(scaleMin, (scaleMax - scaleMin), iMaxCount, -(iMaxCount));
+            lblNormalYhalf.Text = (iMaxCount / 2).ToString();
+            lblNormalYmax.Text = iMaxCount.ToString();
             // The on-screen loop includes MaxBin, as the bitmap builders do. Bin 0 is never drawn
             // in any of them.
             for (int i = 1; i <= frmMain.cFile.MaxBin; i++)
@@ -299,9 +299,9 @@ namespace SpeedStatPC
             cSP.BitmapWidth = bPlot.Width;
             // The count is rounded up to an even number, as on screen, so that the labels below
             // show the top and the half of this scale.
-            int iMaxSpeed = maxSpeedCount + 1;
-            if (iMaxSpeed % 2 != 0) iMaxSpeed++;
-            cSP.SetScale(scaleMin, (scaleMax - scaleMin), iMaxSpeed, -(iMaxSpeed));
+            int iMaxCount = maxSpeedCount + 1;
+            if (iMaxCount % 2 != 0) iMaxCount++;
+            cSP.SetScale(scaleMin, (scaleMax - scaleMin), iMaxCount, -(iMaxCount));
             cSP.G.FillRectangle(WhiteBrush, 0, 0, bPlot.Width, bPlot.Height);  // White-on-white works good for on-screen
             // FilteredBins[MaxBin] is read here, so MaxBin must be within the bounds of Bins.
             for (int i = 1; i <= frmMain.cFile.MaxBin; i++)
@@ -335,10 +335,10 @@ namespace SpeedStatPC
                 gBorderG.DrawString("0", LabelFont, BlackBrush, LEFT_TEXT_BORDER - iWidth - 2, TOP_BORDER + bPlot.Height - iHeight + 3);
                 // The Y labels show the scale's top and half of it. For a count of 7 they are 8
                 // and 4.
-                strText = (iMaxSpeed / 2).ToString();
+                strText = (iMaxCount / 2).ToString();
                 iWidth = Convert.ToInt32(gBorderG.MeasureString(strText, LabelFont).Width);
                 gBorderG.DrawString(strText, LabelFont, BlackBrush, LEFT_TEXT_BORDER - iWidth - 2, TOP_BORDER + (bPlot.Height / 2) - 3);
-                strText = iMaxSpeed.ToString();
+                strText = iMaxCount.ToString();
                 iWidth = Convert.ToInt32(gBorderG.MeasureString(strText, LabelFont).Width);
                 gBorderG.DrawString(strText, LabelFont, BlackBrush, LEFT_TEXT_BORDER - iWidth - 2, TOP_BORDER + 1);
                 int top = TOP_BORDER + bPlot.Height + 2;

@@ -193,18 +193,18 @@ namespace SpeedStatPC {
 
             for (int iRecord = 0; iRecord < frmMain.cFile.iCars; iRecord++) {
                 Record rptCar = frmMain.cFile.Records[iRecord];
-                bool b = true;
+                bool bInDirection = true;
                 // Direction is carried by the sign of the speed. The approaching filter drops
                 // negative speeds, and the departing filter drops positive ones.
-                if (frmMain.iSelectedDirectionIdx == FILTER_APPROACHING && rptCar.Speed < 0) b = false;
-                if (frmMain.iSelectedDirectionIdx == FILTER_DEPARTING && rptCar.Speed > 0) b = false;
+                if (frmMain.iSelectedDirectionIdx == FILTER_APPROACHING && rptCar.Speed < 0) bInDirection = false;
+                if (frmMain.iSelectedDirectionIdx == FILTER_DEPARTING && rptCar.Speed > 0) bInDirection = false;
 
                 // The magnitude is used both for range checks and as the bin index, so both
                 // directions share the same histogram.
                 int iSpeed = Math.Abs(rptCar.Speed);
                 DateTime dtRecordedDate = rptCar.DateRecorded;
                 // Both time bounds and both speed bounds are inclusive.
-                if (dtRecordedDate >= reportStartTime && dtRecordedDate <= reportEndTime && iSpeed >= reportLowSpeed && iSpeed <= reportHighSpeed && b == true) {
+                if (dtRecordedDate >= reportStartTime && dtRecordedDate <= reportEndTime && iSpeed >= reportLowSpeed && iSpeed <= reportHighSpeed && bInDirection == true) {
                     reportBins[iSpeed] += 1;
                     rptAvgSpeed += iSpeed;
                     rptLowSpeed = Math.Min(rptLowSpeed, iSpeed);
@@ -442,7 +442,7 @@ namespace SpeedStatPC {
         /// a record's time passes the end of the current interval.
         /// </summary>
         private void WriteIntervalReport(int interval) {
-            bool bClose;
+            bool bInDirection;
             double dTotalSum = 0;
 
             int iBin, iTotalSum, ThisSpeed;
@@ -509,7 +509,7 @@ namespace SpeedStatPC {
                 BinEndDate = BinEnd(reportStartTime, interval);
                 for (int iLine = 0; iLine < frmMain.cFile.Records.Count(); iLine++) {
                     rptCar = frmMain.cFile.Records[iLine];
-                    bClose = true;
+                    bInDirection = true;
                     ThisDate = rptCar.DateRecorded;
                     ThisSpeed = rptCar.Speed;
                     // Records must be in time order. Each pass writes the current interval's row
@@ -521,10 +521,10 @@ namespace SpeedStatPC {
                             IOfile.WriteLine(ThisLine);
                         }
                     }
-                    if (frmMain.iSelectedDirectionIdx == FILTER_APPROACHING && rptCar.Speed < 0) bClose = false;
-                    if (frmMain.iSelectedDirectionIdx == FILTER_DEPARTING && rptCar.Speed > 0) bClose = false;
+                    if (frmMain.iSelectedDirectionIdx == FILTER_APPROACHING && rptCar.Speed < 0) bInDirection = false;
+                    if (frmMain.iSelectedDirectionIdx == FILTER_DEPARTING && rptCar.Speed > 0) bInDirection = false;
                     ThisSpeed = Math.Abs(ThisSpeed);
-                    if (ThisDate >= reportStartTime && ThisDate <= reportEndTime && ThisSpeed >= reportLowSpeed && ThisSpeed <= reportHighSpeed && bClose) {
+                    if (ThisDate >= reportStartTime && ThisDate <= reportEndTime && ThisSpeed >= reportLowSpeed && ThisSpeed <= reportHighSpeed && bInDirection) {
                         // Counting happens only after the interval has been advanced, so the
                         // record lands in the interval that contains its time.
                         iBin = IntervalIndicies[ThisSpeed]; //integer for speed
@@ -1290,7 +1290,7 @@ namespace SpeedStatPC {
             Record rptCar;
             string ThisLine = "";
             DateTime ThisDate = System.DateTime.Now;
-            bool bClose;
+            bool bInDirection;
             int iTotalSum;
             double dTotalSum = 0;
             int ThisSpeed;
@@ -1321,7 +1321,7 @@ namespace SpeedStatPC {
             BinEndDate = BinEnd(reportStartTime, interval);
             for (int i = 0; i < frmMain.cFile.Records.Count(); i++) {
                 rptCar = frmMain.cFile.Records[i];
-                bClose = true;
+                bInDirection = true;
                 ThisDate = rptCar.DateRecorded;
                 ThisSpeed = rptCar.Speed;
                 // As in the file writer, one row is added for every interval boundary the record's
@@ -1332,10 +1332,10 @@ namespace SpeedStatPC {
                         rptLines.Add(ThisLine);
                     }
                 }
-                if (frmMain.iSelectedDirectionIdx == FILTER_APPROACHING && rptCar.Speed < 0) bClose = false;
-                if (frmMain.iSelectedDirectionIdx == FILTER_DEPARTING && rptCar.Speed > 0) bClose = false;
+                if (frmMain.iSelectedDirectionIdx == FILTER_APPROACHING && rptCar.Speed < 0) bInDirection = false;
+                if (frmMain.iSelectedDirectionIdx == FILTER_DEPARTING && rptCar.Speed > 0) bInDirection = false;
                 ThisSpeed = Math.Abs(ThisSpeed);
-                if (ThisDate >= reportStartTime && ThisDate <= reportEndTime && ThisSpeed >= reportLowSpeed && ThisSpeed <= reportHighSpeed && bClose) {
+                if (ThisDate >= reportStartTime && ThisDate <= reportEndTime && ThisSpeed >= reportLowSpeed && ThisSpeed <= reportHighSpeed && bInDirection) {
                     iBin = IntervalIndicies[ThisSpeed]; //integer for speed
                     IntervalBins[iBin] = IntervalBins[iBin] + 1;
                 }

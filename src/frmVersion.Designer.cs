@@ -91,7 +91,7 @@ namespace SpeedStatPC
             this.btnOK.Size = new System.Drawing.Size(94, 28);
             this.btnOK.TabIndex = 5;
             this.btnOK.Text = "OK";
-            this.btnOK.Click += new System.EventHandler(this.cmdOK_Click);
+            this.btnOK.Click += new System.EventHandler(this.btnOK_Click);
             // 
             // pictureBox1
             // 

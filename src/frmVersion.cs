@@ -23,7 +23,7 @@ namespace SpeedStatPC
             this.btnOK.Text = Strings.BTN_OK;
         }
 
-        private void cmdOK_Click(object sender, EventArgs e)
+        private void btnOK_Click(object sender, EventArgs e)
         {
             // Setting DialogResult on a dialog closes it; Close also ends a form that was shown
             // without ShowDialog.
