@@ -1,5 +1,4 @@
 using System;
-using SpeedStatPC;
 using System.Linq;
 
 namespace SpeedStatPC

@@ -191,7 +191,7 @@ namespace SpeedStatPC
                 ssf.Close();
                 return true;
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 if (ssf != null) ssf.Close();
             }
@@ -224,7 +224,7 @@ namespace SpeedStatPC
                 ssf.Close();
                 return true;
             }
-            catch (Exception e)
+            catch (Exception)
             {
             }
             return false;
@@ -290,9 +290,8 @@ namespace SpeedStatPC
                 }
                 bRes = true;
             }
-            catch (Exception e)
+            catch (Exception)
             {
-                String s = e.Message;
                 if (ssf != null) ssf.Close();
             }
 
@@ -396,7 +395,7 @@ namespace SpeedStatPC
                 }
                 res.Sort();
             }
-            catch (Exception e)
+            catch (Exception)
             {
             }
             return res;

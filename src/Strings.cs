@@ -237,7 +237,7 @@ namespace SpeedStatPC
 			{
 				// Convert.ToString turns a null entry into an empty string, so an entry with no
 				// text yields "" rather than null.
-				strRet = Convert.ToString(dct[(object)strKey]);
+				strRet = Convert.ToString(dct[strKey]);
 			}
 			else
 			{

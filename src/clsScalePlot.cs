@@ -171,9 +171,7 @@ namespace SpeedStatPC
         /// </summary>
         public void G_DrawText(ref Graphics G, string Caption, Single X, Single Y)
         {
-            Single fx = X;
-            Single fy = Y;
-            G.DrawString(Caption, MyFont, MyBrush, fx, fy);
+            G.DrawString(Caption, MyFont, MyBrush, X, Y);
         }
 
         #endregion

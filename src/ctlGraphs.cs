@@ -148,8 +148,8 @@ namespace SpeedStatPC
                     // bound of Bins throws IndexOutOfRangeException.
                     iSpeed = Math.Abs(data.Speed);
                     FilteredBins[iSpeed]++;
-                    this.maxSpeed = Math.Max(maxSpeed, (double)iSpeed);
-                    this.minSpeed = Math.Min(minSpeed, (double)iSpeed);
+                    this.maxSpeed = Math.Max(maxSpeed, iSpeed);
+                    this.minSpeed = Math.Min(minSpeed, iSpeed);
                 }
             }
             // The ends are rounded outward to whole tens, and the middle marks are truncated
@@ -183,7 +183,6 @@ namespace SpeedStatPC
             // Render points in picture box 
             ApplyDirectionFilter();
             clsScalePlot cSP = new clsScalePlot();
-            SolidBrush WhiteBrush = new SolidBrush(Color.Gainsboro);
             Pen BlackPen = new Pen(Color.Black);
             Bitmap OnScreenBitmap;
             OnScreenBitmap = new Bitmap(PBnormal.Width, PBnormal.Height);
@@ -211,7 +210,6 @@ namespace SpeedStatPC
                 cSP.G_DrawLine(BlackPen, i, 0, i, FilteredBins[i]);
             }
             cSP.G.Dispose();
-            WhiteBrush.Dispose();
             BlackPen.Dispose();
         }
 
@@ -221,7 +219,6 @@ namespace SpeedStatPC
             // Render points in picture box 
             ApplyDirectionFilter();
             clsScalePlot cSP = new clsScalePlot();
-            SolidBrush WhiteBrush = new SolidBrush(Color.Gainsboro);
             Pen BlackPen = new Pen(Color.Black);
             Bitmap OnScreenBitmap;
             OnScreenBitmap = new Bitmap(PBcumulative.Width, PBcumulative.Height);
@@ -242,7 +239,6 @@ namespace SpeedStatPC
                 RollingTotal += FilteredBins[i];
             }
             cSP.G.Dispose();
-            WhiteBrush.Dispose();
             BlackPen.Dispose();
         }
 
@@ -305,7 +301,7 @@ namespace SpeedStatPC
             cSP.G.FillRectangle(WhiteBrush, 0, 0, bPlot.Width, bPlot.Height);  // White-on-white works good for on-screen
             // FilteredBins[MaxBin] is read here, so MaxBin must be within the bounds of Bins.
             for (int i = 1; i <= frmMain.cFile.MaxBin; i++)
-                cSP.G_DrawLine(BlackPen, Convert.ToDouble(i), 0, Convert.ToDouble(i), Convert.ToDouble(FilteredBins[i]));
+                cSP.G_DrawLine(BlackPen, i, 0, i, FilteredBins[i]);
 
             // Normal Graph first, as a bitmap
             using (Graphics gBorderG = Graphics.FromImage(OffScreenBitmap))
@@ -418,7 +414,7 @@ namespace SpeedStatPC
             {
                 // Unlike the on-screen version, each segment runs from the previous speed to this
                 // one. The saved curve is drawn as slanted lines rather than vertical steps.
-                cSP.G_DrawLine(BlackPen, Convert.ToDouble(i - 1), RollingTotal, Convert.ToDouble(i), RollingTotal + FilteredBins[i]);
+                cSP.G_DrawLine(BlackPen, i - 1, RollingTotal, i, RollingTotal + FilteredBins[i]);
                 RollingTotal += FilteredBins[i];
             }
 

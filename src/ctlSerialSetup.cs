@@ -83,7 +83,7 @@ namespace SpeedStatPC
             // Both a port and a meter model are needed before the port is opened.
             if (cboCommPort.SelectedIndex == -1 || cboLaser.SelectedIndex == -1) { return; }
             ld = (clsLaserDescription)cboLaser.SelectedItem;
-            commPort = (string)(cboCommPort.SelectedItem.ToString());
+            commPort = cboCommPort.SelectedItem.ToString();
             // Called on each change of either box, so every new pair reopens the port.
             frmMain.OpenIO(commPort,ld);
         }

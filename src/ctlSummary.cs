@@ -423,7 +423,7 @@ namespace SpeedStatPC {
                         outputStr = PadStringRight(outputStr, StartP[0]);
                         outputStr += PadStringLeft(reportBins[iBin].ToString(), 4);
                         outputStr = PadStringRight(outputStr, StartP[1]);
-                        outputStr += PadStringLeft(FormatNum((double)reportBins[iBin] / (double)rptCars * 100, 1).ToString(), 2);
+                        outputStr += PadStringLeft(FormatNum((double)reportBins[iBin] / (double)rptCars * 100, 1), 2);
                         outputStr = PadStringRight(outputStr, StartP[2]);
                         outputStr += PadStringLeft(FormatNum(p * 100, 1), 5);
                     }
@@ -841,11 +841,9 @@ namespace SpeedStatPC {
 
         private void PrintPage(System.Object sender, System.Drawing.Printing.PrintPageEventArgs ev) {
             RectangleF PrintableArea = ev.PageSettings.PrintableArea;
-            float PrintableArealeft = PrintableArea.X;                           //X Left Corner
-            float PrintableArealTop = PrintableArea.Y;                           //Y Top Corner
 
             // Only in preview is the drawing shifted by the printable area's top-left corner.
-            if (printAction == System.Drawing.Printing.PrintAction.PrintToPreview) ev.Graphics.TranslateTransform(PrintableArealeft, PrintableArealTop);
+            if (printAction == System.Drawing.Printing.PrintAction.PrintToPreview) ev.Graphics.TranslateTransform(PrintableArea.X, PrintableArea.Y);
 
             switch (PrintReportType) {
                 case PrintReportTypeCode.None:
@@ -902,19 +900,19 @@ namespace SpeedStatPC {
 
                 y = borderRectangle.Top + 234;
                 strData = rptPaceFrom.ToString() + " - " + rptPaceTo.ToString();
-                x = borderRectangle.Left + 87.5f - ev.Graphics.MeasureString(strData.ToString(), smallFont).Width / 2;
+                x = borderRectangle.Left + 87.5f - ev.Graphics.MeasureString(strData, smallFont).Width / 2;
                 ev.Graphics.DrawString(strData, smallFont, black_brush, x, y);
 
                 strData = FormatNum(rptPaceUnder * 100, 1);
-                x = borderRectangle.Left + 262.5f - ev.Graphics.MeasureString(strData.ToString(), smallFont).Width / 2;
+                x = borderRectangle.Left + 262.5f - ev.Graphics.MeasureString(strData, smallFont).Width / 2;
                 ev.Graphics.DrawString(strData, smallFont, black_brush, x, y);
 
                 strData = FormatNum(rptPaceIn * 100, 1);
-                x = borderRectangle.Left + 437.5f - ev.Graphics.MeasureString(strData.ToString(), smallFont).Width / 2;
+                x = borderRectangle.Left + 437.5f - ev.Graphics.MeasureString(strData, smallFont).Width / 2;
                 ev.Graphics.DrawString(strData, smallFont, black_brush, x, y);
 
                 strData = FormatNum(rptPaceOver * 100, 1);
-                x = borderRectangle.Left + 612.5f - ev.Graphics.MeasureString(strData.ToString(), smallFont).Width / 2;
+                x = borderRectangle.Left + 612.5f - ev.Graphics.MeasureString(strData, smallFont).Width / 2;
                 ev.Graphics.DrawString(strData, smallFont, black_brush, x, y);
 
                 y = borderRectangle.Top + 284;

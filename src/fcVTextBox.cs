@@ -192,8 +192,6 @@ namespace SpeedStatPC
             char[] invalidTextChars = new char[] 
             { '~', '#', '%', '&', '*', '{', '}', '<', '>', '?', ':', '\\', '/', '"', '|' };
 
-            double Test = 0;
-
             if (!Visible)
                 return true;
 
@@ -217,12 +215,7 @@ namespace SpeedStatPC
                     return true;
 
                 case Vtype.Number:
-                    if (IsNumeric(this.Text))
-                    {
-                        Test = (Convert.ToDouble(this.Text, Program.USA));
-                        return true;
-                    }
-                    return false;
+                    return IsNumeric(this.Text);
 
                 case Vtype.Speed:
                     // Speed accepts whole numbers of zero and more, the text that ValueAsSpeed
@@ -247,7 +240,7 @@ namespace SpeedStatPC
             try
             {
                 // Values are written with Program.USA, so they are read back with it.
-                double Test = double.Parse(text, Program.USA);
+                double.Parse(text, Program.USA);
                 return true;
             }
             catch

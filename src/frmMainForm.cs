@@ -677,7 +677,7 @@ namespace SpeedStatPC
 				try {
 					mSerialPort.Close();
 				}
-				catch ( Exception exSerial ) {
+				catch ( Exception ) {
 				}
 				try
 				{
