@@ -450,7 +450,7 @@ namespace SpeedStatPC
                 iWidth = Convert.ToInt32(gBorderG.MeasureString(strText, LabelFont).Width);
                 gBorderG.DrawString(strText, LabelFont, BlackBrush, LEFT_TEXT_BORDER - iWidth - 2, TOP_BORDER + 1);
                 int top = TOP_BORDER + bPlot.Height + 2;
-                gBorderG.DrawString(scaleMin.ToString(), LabelFont, BlackBrush, 37, top);
+                gBorderG.DrawString(scaleMin.ToString(), LabelFont, BlackBrush, LEFT_TEXT_BORDER, top);
                 gBorderG.DrawString(scale25.ToString(), LabelFont, BlackBrush, LEFT_TEXT_BORDER + (bPlot.Width / 4 - 10), top);
                 gBorderG.DrawString(scale50.ToString(), LabelFont, BlackBrush, LEFT_TEXT_BORDER + (bPlot.Width / 2 - 10), top);
                 gBorderG.DrawString(scale75.ToString(), LabelFont, BlackBrush, LEFT_TEXT_BORDER + (bPlot.Width - (bPlot.Width / 4) - 10), top);
