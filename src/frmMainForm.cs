@@ -272,9 +272,7 @@ namespace SpeedStatPC
 			LaserDescriptions.Add(new clsLaserDescription(clsLaserDescription.LaserTypeCode.TruSpeedSXB, Strings.LASER_TRUSPEEDSXB, 115200));
 			LaserDescriptions.Add(new clsLaserDescription(clsLaserDescription.LaserTypeCode.UltraLyte, Strings.LASER_ULTRALYTE, 9600));
 
-            /// <summary>
-			/// set some control strings.  these need to be in size.
-			/// </summary>
+			// set some control strings.  these need to be in size.
 			mnuFile.Text = Strings.MNU_FILE;
 			mnuMenuMain.Text = Strings.MNU_MAIN;
 			mnuMenuExit.Text = Strings.MNU_EXIT;
@@ -288,9 +286,7 @@ namespace SpeedStatPC
 		/// </summary>
 		private void frmMainForm_Load(object sender, EventArgs e)
 		{
-			/// <summary>
-			/// Load all controls into the panel, with reference to this form.
-			/// </summary>
+			// Load all controls into the panel, with reference to this form.
 			LoadControl(License);
 			// Every view is added to the panel once, hidden, before any of them is activated.
 			// ActivateControl only toggles visibility and never adds controls.
@@ -354,9 +350,7 @@ namespace SpeedStatPC
 			// method returns at once and the current view stays visible and active.
 			if ( CurrentControl != null )
 			{
-				/// <summary>
-				/// Close connection to SpeedStat Laser
-				/// </summary>
+				// Close connection to SpeedStat Laser
 				if ( CurrentControl.SW != null )
 				{
 					if ( MessageBox.Show(Strings.QRY_STOPCOLLECTINGDATA, Strings.APP_TITLE, MessageBoxButtons.OKCancel) == DialogResult.OK )
@@ -681,9 +675,7 @@ namespace SpeedStatPC
 				}
 				try
 				{
-					/// <summary>
-					/// Open it!
-					/// </summary>
+					// Open it!
 					mSerialPort.PortName = commPort;
 					// Parity and stop bits are fixed for all models; only the baud rate comes from
 					// the laser description.
